@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class CharMoveEff : MonoBehaviour 
+{
+	void Start () 
+	{
+	
+	}
+
+	void Update () 
+	{	
+	}
+}
