@@ -71,9 +71,9 @@ public static class Program
 			bubble.gameObject.AddComponent<Collider2D>();
 			bubble.gameObject.AddComponent<SoapDestroy>();
 		}
-		sponge.WaterHeadShow = Make<Transform>("WaterHead", 0, 3, false).gameObject;
-		sponge.WaterBodyShow = Make<Transform>("WaterBody", 0, -3, false).gameObject;
-		sponge.HelpNext = Make<Transform>("HelpBody", 0, -3, false).gameObject;
+		sponge.WaterHeadShow = Make<SpriteRenderer>("WaterHead", 0, 3, false).gameObject;
+		sponge.WaterBodyShow = Make<SpriteRenderer>("WaterBody", 0, -3, false).gameObject;
+		sponge.HelpNext = Make<SpriteRenderer>("HelpBody", 0, -3, false).gameObject;
 		sponge.NextItem = Make<ActiveToPlay>("NextItem", 5, 0, false);
 		sponge.NextItem2 = Make<ActiveToPlay>("NextItem2", 5, -3, false);
 

@@ -13,7 +13,6 @@ namespace UnityEngine
 		{
 			GameObject source = (GameObject)original;
 			GameObject copy = new GameObject(source.name + "(Clone)");
-			copy.tag = source.tag;
 			foreach (Component component in source.components.Skip(1))
 			{
 				copy.components.Add(component.CopyTo(copy));
