@@ -38,14 +38,13 @@ namespace UnityEngine
 			time += FrameTime * Time.timeScale;
 			Time.time = (float)time;
 
-			foreach (MonoBehaviour script in Scripts().Where(s => !s.started))
+			foreach (MonoBehaviour script in Active<MonoBehaviour>().Where(s => !s.started))
 			{
 				script.started = true;
 				script.Call("Start");
 			}
 
-			List<Collider2D> colliders = GameObject.all.Where(go => go.activeInHierarchy)
-				.SelectMany(go => go.components.OfType<Collider2D>()).Where(c => c.enabled).ToList();
+			List<Collider2D> colliders = Active<Collider2D>();
 			HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
 			for (int i = 0; i < colliders.Count; i++)
 			{
@@ -64,7 +63,7 @@ namespace UnityEngine
 			}
 			touching = now;
 
-			foreach (MonoBehaviour script in Scripts().Where(s => s.gameObject.activeInHierarchy))
+			foreach (MonoBehaviour script in Active<MonoBehaviour>().Where(s => s.gameObject.activeInHierarchy))
 			{
 				script.Call("Update");
 			}
@@ -76,10 +75,11 @@ namespace UnityEngine
 			}
 		}
 
-		static List<MonoBehaviour> Scripts()
+		/// <summary>The enabled components of that kind on the objects that are active now.</summary>
+		static List<T> Active<T>() where T : Behaviour
 		{
 			return GameObject.all.Where(go => go.activeInHierarchy)
-				.SelectMany(go => go.components.OfType<MonoBehaviour>()).Where(s => s.enabled).ToList();
+				.SelectMany(go => go.components.OfType<T>()).Where(c => c.enabled).ToList();
 		}
 
 		static void Touch(Collider2D a, Collider2D b, string message)
@@ -100,8 +100,7 @@ namespace UnityEngine
 		public static void Press(Vector3 point)
 		{
 			Input.mousePosition = point;
-			Collider2D hit = GameObject.all.Where(go => go.activeInHierarchy).SelectMany(go => go.components.OfType<Collider2D>())
-				.FirstOrDefault(c => c.enabled && Vector3.Distance(c.transform.position, point) <= c.radius);
+			Collider2D hit = Active<Collider2D>().FirstOrDefault(c => Vector3.Distance(c.transform.position, point) <= c.radius);
 			held = hit == null ? null : hit.gameObject;
 			if (held != null)
 			{
