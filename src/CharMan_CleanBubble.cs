@@ -34,7 +34,8 @@ public class CharMan_CleanBubble : MonoBehaviour
 		if(Check && IsCleanHead && GameObject.Find("BubbleHead") == null)
 		{
 			IsCleanHead = false;
-			Check = false;
+			// A body already rubbed away finishes on the next frame; else it waits for a touch.
+			Check = GameObject.Find("BubbleBody") == null;
 			
 			myDrap.StopMove (false);
 			myDrap.SetPosDefault_NotMoveEff ();

@@ -36,7 +36,8 @@ public class CleanBubble_NoAuto : MonoBehaviour
 		if(Check && IsCleanHead && GameObject.Find("BubbleHead") == null)
 		{
 			IsCleanHead = false;
-			Check = false;
+			// A body already rubbed away finishes on the next frame; else it waits for a touch.
+			Check = GameObject.Find("BubbleBody") == null;
 			
 			myDrap.StopMove (false);
 			myDrap.SetPosDefault_NotMoveEff ();

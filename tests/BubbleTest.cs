@@ -61,6 +61,32 @@ public class BubbleTest : Scene
 	}
 
 	[Fact]
+	public void RubbingTheMansBodyBeforeHisHeadStillFinishesTheBody()
+	{
+		CharMan_CleanBubble sponge = Tool<CharMan_CleanBubble>();
+		sponge.IsCleanHead = true;
+
+		Wash(3, "BubbleBody");
+		Engine.Release();
+		Wash(0, "BubbleHead");
+		Wait(0.5f, sponge.NextItem2.gameObject);
+		Assert.True(sponge.WaterBodyShow.activeSelf);
+	}
+
+	[Fact]
+	public void RubbingTheGirlsBodyBeforeHerHeadStillFinishesTheBody()
+	{
+		CleanBubble_NoAuto sponge = Tool<CleanBubble_NoAuto>();
+		sponge.IsCleanHead = true;
+
+		Wash(3, "BubbleBody");
+		Engine.Release();
+		Wash(0, "BubbleHead");
+		Wait(2, sponge.NextItem2.gameObject);
+		Assert.True(sponge.WaterBodyShow.activeSelf);
+	}
+
+	[Fact]
 	public void LeavingTheSoapStopsItsRemoval()
 	{
 		Tool<CharMan_CleanBubble>();
