@@ -97,8 +97,7 @@ public class AppInAppGetter : MonoBehaviour
 
 	/// <summary>
 	/// Requires SetLengthGameZoneAC with a length above zero first. Slots fill in order, then wrap.
-	/// With length 3, pushes A, B and C fill slots 0 to 2. D and E both land in slot 0, and F lands
-	/// in slot 1.
+	/// With length 3, pushes A, B and C fill slots 0 to 2. D, E and F then land in slots 0 to 2.
 	/// </summary>
 	public static void PushGame_ZoneAC(string IdApp,Sprite imgAds )
 	{
@@ -111,6 +110,7 @@ public class AppInAppGetter : MonoBehaviour
 		{
 			CountGameIDPush_ZoneAC = 0;
 			games_zoneAC[CountGameIDPush_ZoneAC]= new GameInit(IdApp,imgAds);
+			CountGameIDPush_ZoneAC ++;
 		}
 	}
 
@@ -125,6 +125,7 @@ public class AppInAppGetter : MonoBehaviour
 		{
 			CountGameIDPush_ZoneACEnd = 0;
 			games_zoneACEnd[CountGameIDPush_ZoneACEnd]= new GameInit(IdApp,imgAds);
+			CountGameIDPush_ZoneACEnd ++;
 		}
 	}
 	
@@ -148,6 +149,7 @@ public class AppInAppGetter : MonoBehaviour
 		{
 			CountGameIDPush_ZoneB = 0;
 			games_zoneB[CountGameIDPush_ZoneB]= new GameInit(IdApp,imgAds);
+			CountGameIDPush_ZoneB ++;
 		}
 	}
 
@@ -168,20 +170,20 @@ public class AppInAppGetter : MonoBehaviour
 			return null;
 		}
 
-		// The int upper bound is exclusive, so this picks 0 to 3, and zone B needs at least 4
-		// entries.
-		indexGame_ZoneB = Random.Range (0, 4);
+		// The int upper bound is exclusive, so this picks 0 to 3, or a slot of a shorter zone.
+		indexGame_ZoneB = Random.Range (0, Mathf.Min (LengthZoneB, 4));
 
 		checkForReapeat++;
 		
-		// Every second call re-rolls in 0 to 2 until it differs from the pick stored on the call
-		// before. For example, call 1 picks 2; if call 2 rolls 2, it re-rolls.
+		// Every second call re-rolls in 0 to 2 (or the slots of a shorter zone) until it differs from
+		// the pick stored on the call before. For example, call 1 picks 2; if call 2 rolls 2, it
+		// re-rolls. A zone of one game has nothing else to pick.
 		if(checkForReapeat == 2)
 		{
 			checkForReapeat=0;
-			while(indexGame_ZoneB == prevZoneUsed)
+			while(indexGame_ZoneB == prevZoneUsed && LengthZoneB > 1)
 			{
-				indexGame_ZoneB = Random.Range (0, 3);
+				indexGame_ZoneB = Random.Range (0, Mathf.Min (LengthZoneB, 3));
 			}
 		
 		}

@@ -38,6 +38,23 @@ public class AppInAppGetterTest
 	}
 
 	[Fact]
+	public void ZoneBWithFewerThanFourGamesPicksOnlyThoseItHolds()
+	{
+		AppInAppGetter.SetLengthGameZoneB(2);
+		AppInAppGetter.PushGame_ZoneB("b0", null);
+		AppInAppGetter.PushGame_ZoneB("b1", null);
+		for (int call = 0; call < 50; call++)
+		{
+			Assert.NotEqual(AppInAppGetter.GetGame_ZoneB().GetLink(), AppInAppGetter.GetGame_ZoneB().GetLink());
+		}
+
+		AppInAppGetter.SetLengthGameZoneB(1);
+		AppInAppGetter.PushGame_ZoneB("only", null);
+		Assert.Equal("only", AppInAppGetter.GetGame_ZoneB().GetLink());
+		Assert.Equal("only", AppInAppGetter.GetGame_ZoneB().GetLink());
+	}
+
+	[Fact]
 	public void EmptyZonesGiveNothingAndFullZonesWrapAsTheCommentsSay()
 	{
 		AppInAppGetter.SetLengthGameZoneAC(0);
@@ -50,6 +67,6 @@ public class AppInAppGetterTest
 		{
 			AppInAppGetter.PushGame_ZoneAC(link, null);
 		}
-		Assert.Equal(new[] { "E", "F", "C" }, System.Array.ConvertAll(AppInAppGetter.games_zoneAC, game => game.GetLink()));
+		Assert.Equal(new[] { "D", "E", "F" }, System.Array.ConvertAll(AppInAppGetter.games_zoneAC, game => game.GetLink()));
 	}
 }

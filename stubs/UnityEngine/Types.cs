@@ -152,4 +152,12 @@ namespace UnityEngine
 			return source.Next(min, max);
 		}
 	}
+
+	public static class Mathf
+	{
+		public static int Min(int a, int b)
+		{
+			return System.Math.Min(a, b);
+		}
+	}
 }
