@@ -73,7 +73,7 @@ public class AppInAppGetter : MonoBehaviour
 	private static int indexGame_ZoneAC;
 	private static int indexGame_ZoneB;
 	private static int checkForReapeat;
-	private static int prevZoneUsed ;
+	private static int prevIndexGame_ZoneB ;
 		
 	public static void SetLengthGameZoneACEnd(int length)
 	{
@@ -181,7 +181,7 @@ public class AppInAppGetter : MonoBehaviour
 		if(checkForReapeat == 2)
 		{
 			checkForReapeat=0;
-			while(indexGame_ZoneB == prevZoneUsed && LengthZoneB > 1)
+			while(indexGame_ZoneB == prevIndexGame_ZoneB && LengthZoneB > 1)
 			{
 				indexGame_ZoneB = Random.Range (0, Mathf.Min (LengthZoneB, 3));
 			}
@@ -189,7 +189,7 @@ public class AppInAppGetter : MonoBehaviour
 		}
 		else
 		{
-			prevZoneUsed = indexGame_ZoneB;
+			prevIndexGame_ZoneB = indexGame_ZoneB;
 		}
 		return games_zoneB[indexGame_ZoneB];
 	}
